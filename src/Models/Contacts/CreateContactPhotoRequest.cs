@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.Contacts;
+
+[DataContract]
+public class CreateContactPhotoRequest
+{
+    public CreateContactPhotoRequest(string çontactId, string fileExtension)
+    {
+        ContactId = çontactId;
+        FileExtension = fileExtension;
+    }
+
+    protected CreateContactPhotoRequest()
+    {
+    }
+
+    [DataMember(Order = 1)] public string ContactId { get; set; } = string.Empty;
+
+    [DataMember(Order = 2)] public string FileExtension { get; set; }
+}

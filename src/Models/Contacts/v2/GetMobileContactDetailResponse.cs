@@ -1,0 +1,30 @@
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+using CYVITIX.Service.Base.Models;
+using CYVITIX.Service.Base.Models.Responses;
+
+namespace CYVITIX.Directory.Contract.Models.Contacts.v2;
+
+[DataContract]
+public class GetMobileContactDetailResponse : GrpcDataResponse<ContactDetailData>
+{
+    public GetMobileContactDetailResponse(GrpcError error)
+    {
+        Error = error;
+    }
+    public GetMobileContactDetailResponse(ContactDetailData data)
+    {
+        Data = data;
+    }
+
+    protected GetMobileContactDetailResponse()
+    {
+    }
+
+    [JsonIgnore]
+    [DataMember(Order = 1)]
+    public override GrpcError Error { get; set; } = default!;
+
+    [DataMember(Order = 2)]
+    public override ContactDetailData Data { get; set; } = default!;
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.CustomField;
+
+[DataContract]
+public class GetCustomFieldsDefinitionRequest
+{
+    [DataMember(Order = 1)] public string TenantCode { get; set; } = string.Empty;
+}

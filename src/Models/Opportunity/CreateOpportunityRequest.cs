@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.Opportunity;
+
+[DataContract]
+public class CreateOpportunityRequest
+{
+    [DataMember(Order = 1)]
+    public string ContactId { get; set; }
+
+    [DataMember(Order = 2)]
+    public string Name { get; set; }
+
+    [DataMember(Order = 3)]
+    public string Description { get; set; }
+
+    [DataMember(Order = 4)]
+    public decimal Amount { get; set; }
+
+    [DataMember(Order = 5)]
+    public DateTime? CloseDate { get; set; }
+
+    [DataMember(Order = 6)]
+    public string OwnerId { get; set; }
+
+    [DataMember(Order = 7)]
+    public string AccountId { get; set; }
+
+    [DataMember(Order = 8)]
+    public Dictionary<string, string> CustomFieldData { get; set; }
+
+    [DataMember(Order = 9)]
+    public string CallRecordId { get; set; }
+
+    [DataMember(Order = 10)]
+    public string ActionId { get; set; }
+}

@@ -1,0 +1,10 @@
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.Opportunity;
+
+[DataContract]
+public class DeleteOpportunityRequest
+{
+    [DataMember(Order = 1)]
+    public string OpportunityId { get; set; }
+}

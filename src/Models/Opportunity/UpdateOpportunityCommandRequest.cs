@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.Opportunity;
+
+[DataContract]
+public class UpdateOpportunityCommandRequest
+{
+    [DataMember(Order = 1)] public string OpportunityId { get; set; }
+
+    [DataMember(Order = 2)] public string OwnerId { get; set; }
+
+    [DataMember(Order = 3)] public string? AccountId { get; set; }
+
+    [DataMember(Order = 4)] public string? Name { get; set; }
+
+    [DataMember(Order = 5)] public string? Description { get; set; }
+
+    [DataMember(Order = 6)] public decimal Amount { get; set; }
+
+    [DataMember(Order = 7)] public DateTime? CloseDate { get; set; }
+
+    [DataMember(Order = 8)] public string? ContactId { get; set; }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace CYVITIX.Directory.Contract.Models.Party;
+
+[DataContract]
+public class FindOrCreatePartyRequest
+{
+    [DataMember(Order = 1)]
+    public string PhoneE164 { get; set; } = string.Empty;
+
+    [DataMember(Order = 2)]
+    public string TenantCode { get; set; } = string.Empty;
+
+    [DataMember(Order = 3)]
+    public string DisplayName { get; set; }
+
+    [DataMember(Order = 4)]
+    public string LoginUserID { get; set; }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+using CYVITIX.Service.Base.Models;
+using CYVITIX.Service.Base.Models.Responses;
+
+namespace CYVITIX.Directory.Contract.Models.Party;
+
+[DataContract]
+public class FindPartyByPhoneResponse : GrpcResponse
+{
+    public FindPartyByPhoneResponse()
+    {
+    }
+
+    public FindPartyByPhoneResponse(GrpcError error)
+    {
+        Error = error;
+    }
+
+    [JsonIgnore]
+    [DataMember(Order = 1)]
+    public override GrpcError Error { get; set; }
+
+    [DataMember(Order = 2)]
+    public bool Found { get; set; }
+
+    [DataMember(Order = 3)]
+    public PartyData Party { get; set; }
+}
