@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel.DataAnnotations;
 using System.Net.Mime;
+using CYVITIX.Directory.Contract.Models;
 using CYVITIX.Directory.Contract.Models.Opportunity;
 using CYVITIX.Directory.Contract.Services;
 using CYVITIX.Service.Base.Controllers;

@@ -3,7 +3,6 @@
  * aggregate case and opportunity figures.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 
 namespace CYVITIX.Directory.Contract.Models.Accounts
 {

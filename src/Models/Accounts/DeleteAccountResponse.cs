@@ -3,7 +3,6 @@
  * numbers as the case deletion response.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
 using System.Text.Json.Serialization;

@@ -3,7 +3,6 @@
  * Data and Pagination with empty defaults instead of nulls.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
 using System.Text.Json.Serialization;

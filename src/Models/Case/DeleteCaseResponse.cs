@@ -3,7 +3,6 @@
  * only its own field and leaves the other at its default.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using System.Text.Json.Serialization;
 
 using CYVITIX.Service.Base.Models;

@@ -4,7 +4,6 @@
  */
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
 

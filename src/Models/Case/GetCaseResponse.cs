@@ -3,7 +3,6 @@
  * other stays null.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using System.Text.Json.Serialization;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;

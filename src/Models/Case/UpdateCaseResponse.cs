@@ -3,7 +3,6 @@
  * responses but adds that extra wrapper around the data.
  */
 using System.Runtime.Serialization;
-using CYVITIX.Directory.Contract.Enums;
 using System.Text.Json.Serialization;
 using CYVITIX.Service.Base.Models;
 using CYVITIX.Service.Base.Models.Responses;
