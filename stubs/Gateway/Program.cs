@@ -4,6 +4,7 @@
  * none), and signs requests in by header.
  */
 using Asp.Versioning;
+using Microsoft.AspNetCore.Authentication;
 using ServiceRegister;
 using CYVITIX.Directory.Contract;
 using CYVITIX.Service.Base.Services.Context;
@@ -24,7 +25,7 @@ public static class GatewayProgram
         builder.Services.AddHttpContextAccessor();
         builder.Services.AddScoped<IRequestData, RequestData>();
         builder.Services.AddAuthentication(HeaderSignInHandler.SchemeName)
-            .AddScheme<Microsoft.AspNetCore.Authentication.AuthenticationSchemeOptions, HeaderSignInHandler>(HeaderSignInHandler.SchemeName, null);
+            .AddScheme<AuthenticationSchemeOptions, HeaderSignInHandler>(HeaderSignInHandler.SchemeName, null);
         builder.Services.AddAuthorization();
         builder.Services.AddControllers().AddApplicationPart(typeof(DirectoryModule).Assembly);
         builder.Services.AddApiVersioning(options =>
