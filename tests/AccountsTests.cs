@@ -1,5 +1,4 @@
 using System.Net;
-using CYVITIX.Directory.Gateway;
 using Xunit;
 
 namespace CYVITIX.Directory.Tests;

@@ -10,8 +10,8 @@ using CYVITIX.Directory.Contract.Models.Contacts;
 using CYVITIX.Directory.Contract.Models.Contacts.v2;
 using CYVITIX.Directory.Contract.Services;
 using CYVITIX.Service.Base.Models;
-using CYVITIX.Service.Datastore.Postgres.Enums;
 using CYVITIX.Service.Base.Services.Context;
+using CYVITIX.Service.Datastore.Postgres.Enums;
 
 namespace CYVITIX.Directory.Server;
 
