@@ -63,6 +63,8 @@ public class CrmTests(DirectoryFixture directory)
         Assert.True(invalid.GetProperty("errors").TryGetProperty("Subject", out _));
         await directory.PutAsync("/api/v1/crm/case/nope", new { subject = "s", description = "d" }, HttpStatusCode.NotFound);
         await directory.DeleteAsync("/api/v1/crm/case/nope", expected: HttpStatusCode.NotFound);
+        await directory.GetAsync("/api/v1/crm/case?pageSize=-1", HttpStatusCode.BadRequest);
+        await directory.GetAsync("/api/v1/crm/opportunity?pageOffset=-1", HttpStatusCode.BadRequest);
     }
 
     [Fact]

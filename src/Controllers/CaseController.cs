@@ -74,8 +74,8 @@
      [ProducesResponseType(typeof(ServiceNotAvaliableResponse), 503)]
      [ProducesResponseType(401)]
      public async Task<IActionResult> GetAllCasesAsync(
-         [FromQuery] int pageSize = 25,
-         [FromQuery] int pageOffset = 0,
+         [FromQuery] uint pageSize = 25,
+         [FromQuery] uint pageOffset = 0,
          [FromQuery] string query = "",
          [FromQuery] string orderBy = "",
          [FromQuery] string order = "asc",

@@ -96,8 +96,8 @@ public class OpportunityController : ApiController
     [ProducesResponseType(typeof(ServiceNotAvaliableResponse), (int)System.Net.HttpStatusCode.ServiceUnavailable)]
     [ProducesResponseType(StatusCodes.Status401Unauthorized)]
     public async Task<IActionResult> GetAllOpportunitiesAsync(
-        [FromQuery] int pageSize = 25,
-        [FromQuery] int pageOffset = 0,
+        [FromQuery] uint pageSize = 25,
+        [FromQuery] uint pageOffset = 0,
         [FromQuery] string query = "",
         [FromQuery] string orderBy = "",
         [FromQuery] string order = "asc",
