@@ -27,9 +27,9 @@ namespace CYVITIX.Directory.Contract.Models.Accounts
             Error = error;
         }
 
-        public UpdateAccountResponse(AccountData contact)
+        public UpdateAccountResponse(AccountData data)
         {
-            Data = contact;
+            Data = data;
         }
 
         /// <summary>

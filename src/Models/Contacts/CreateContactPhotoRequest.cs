@@ -5,9 +5,9 @@ namespace CYVITIX.Directory.Contract.Models.Contacts;
 [DataContract]
 public class CreateContactPhotoRequest
 {
-    public CreateContactPhotoRequest(string çontactId, string fileExtension)
+    public CreateContactPhotoRequest(string contactId, string fileExtension)
     {
-        ContactId = çontactId;
+        ContactId = contactId;
         FileExtension = fileExtension;
     }
 

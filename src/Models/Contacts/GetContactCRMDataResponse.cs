@@ -13,9 +13,9 @@ public class GetContactCRMDataResponse : GrpcResponse
         Error = error;
     }
 
-    public GetContactCRMDataResponse(OpportunityData[] opportunites, CaseData[] cases)
+    public GetContactCRMDataResponse(OpportunityData[] opportunities, CaseData[] cases)
     {
-        Opportunities = opportunites;
+        Opportunities = opportunities;
         Cases = cases;
     }
 
