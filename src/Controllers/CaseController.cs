@@ -4,6 +4,7 @@
  using CYVITIX.Directory.Contract.Services;
  using CYVITIX.Service.Base.Controllers;
  using CYVITIX.Service.Base.Exceptions;
+ using CYVITIX.Service.Base.Models.Request;
  using CYVITIX.Service.Base.Models.Responses;
  using CYVITIX.Service.Base.Services.Context;
  using CYVITIX.Service.Base.Services.Discovery;
@@ -36,7 +37,7 @@
          var caseService = await _caseServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
          if (caseService == null)
          {
-             return FormatResponse(new CYVITIX.Service.Base.Models.Responses.ServiceNotAvaliableResponse("caseService"), nameof(CreateCaseAsync));
+             return FormatResponse(new ServiceNotAvaliableResponse("caseService"), nameof(CreateCaseAsync));
          }
  
          var context = ConfigureCallContext(_requestData, cancellationToken);
@@ -57,7 +58,7 @@
          var caseService = await _caseServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
          if (caseService == null)
          {
-             return FormatResponse(new CYVITIX.Service.Base.Models.Responses.ServiceNotAvaliableResponse("caseService"), nameof(DeleteCaseAsync));
+             return FormatResponse(new ServiceNotAvaliableResponse("caseService"), nameof(DeleteCaseAsync));
          }
  
          var request = new DeleteCaseRequest { CaseId = id };
@@ -84,15 +85,15 @@
          var caseService = await _caseServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
          if (caseService == null)
          {
-             return FormatResponse(new CYVITIX.Service.Base.Models.Responses.ServiceNotAvaliableResponse("caseService"), nameof(GetAllCasesAsync));
+             return FormatResponse(new ServiceNotAvaliableResponse("caseService"), nameof(GetAllCasesAsync));
          }
  
          var request = new GetAllCasesRequest
          {
-             PagedData = new CYVITIX.Service.Base.Models.Request.GrpcPagedRequest
+             PagedData = new GrpcPagedRequest
              {
-                 Limit = Convert.ToUInt32(pageSize),
-                 Offset = Convert.ToUInt32(pageOffset),
+                 Limit = pageSize,
+                 Offset = pageOffset,
                  OrderBy = orderBy,
                  OrderDirection = order
              },
@@ -101,9 +102,9 @@
          var context = ConfigureCallContext(_requestData, cancellationToken);
          var result = await caseService.GetAllCasesAsync(request, context).ConfigureAwait(false);
  
-         return ((GrpcResponse)result).Error == null
+         return result.Error == null
              ? FormatResponse(result, nameof(GetAllCasesAsync))
-             : FormatResponse(((GrpcResponse)result).Error);
+             : FormatResponse(result.Error);
      }
  
      [HttpGet("{caseId}")]
@@ -116,7 +117,7 @@
          var caseService = await _caseServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
          if (caseService == null)
          {
-             return FormatResponse(new CYVITIX.Service.Base.Models.Responses.ServiceNotAvaliableResponse("caseService"), nameof(GetCaseAsync));
+             return FormatResponse(new ServiceNotAvaliableResponse("caseService"), nameof(GetCaseAsync));
          }
  
          var request = new GetCaseRequest { CaseId = caseId };
@@ -138,7 +139,7 @@
          var caseService = await _caseServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
          if (caseService == null)
          {
-             return FormatResponse(new CYVITIX.Service.Base.Models.Responses.ServiceNotAvaliableResponse("caseService"), nameof(UpdateCaseAsync));
+             return FormatResponse(new ServiceNotAvaliableResponse("caseService"), nameof(UpdateCaseAsync));
          }
  
          var grpcRequest = new UpdateCaseCommandRequest

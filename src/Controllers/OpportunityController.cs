@@ -111,8 +111,8 @@ public class OpportunityController : ApiController
         {
             PagedData = new GrpcPagedRequest
             {
-                Limit = Convert.ToUInt32(pageSize),
-                Offset = Convert.ToUInt32(pageOffset),
+                Limit = pageSize,
+                Offset = pageOffset,
                 OrderBy = orderBy,
                 OrderDirection = order
             },
