@@ -1,5 +1,4 @@
 using ServiceRegister;
-using CYVITIX.Directory.Contract.Services;
 
 namespace CYVITIX.Directory.Contract;
 

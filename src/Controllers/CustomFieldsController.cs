@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
-using System.Net.Mime;
 using CYVITIX.Directory.Contract.Models.CustomField;
 using CYVITIX.Directory.Contract.Models.CustomField.Data;
 using CYVITIX.Directory.Contract.Services;

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel.DataAnnotations;
-using System.Net.Mime;
 using CYVITIX.Directory.Contract.Models;
 using CYVITIX.Directory.Contract.Models.Opportunity;
 using CYVITIX.Directory.Contract.Services;

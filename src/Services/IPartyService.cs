@@ -2,7 +2,6 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using ProtoBuf.Grpc;
 using CYVITIX.Directory.Contract.Models.Party;
-using CYVITIX.Directory.Contract.Services;
 
 namespace CYVITIX.Directory.Contract.Services;
 

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using System.Net.Mime;
 using CYVITIX.Directory.Contract.Models.Contacts.v2;
 using CYVITIX.Directory.Contract.Services;
 using CYVITIX.Service.Base.Controllers;

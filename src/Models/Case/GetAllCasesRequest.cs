@@ -1,7 +1,6 @@
 /*
  * Carries paging data and a free-text query for listing cases.
  */
-using ProtoBuf.Grpc;
 using System.Runtime.Serialization;
 using CYVITIX.Service.Base.Models.Request;
 

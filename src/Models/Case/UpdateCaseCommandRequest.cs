@@ -2,7 +2,6 @@
  * Carries a full case update that includes the target CaseId, with every field nullable. Compared
  * with UpdateCaseRequest, it adds CaseId and numbers its fields in a different order.
  */
-using ProtoBuf.Grpc;
 
 using System.Runtime.Serialization;
 
