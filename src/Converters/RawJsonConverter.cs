@@ -14,8 +14,7 @@ namespace CYVITIX.Directory.Contract.Converters
             // ParseValue consumes the whole current value, so an object such as {"a":1} yields
             // that text rather than a quoted string.
             using var doc = JsonDocument.ParseValue(ref reader);
-            var raw = doc.RootElement.GetRawText();
-            return raw;
+            return doc.RootElement.GetRawText();
         }
 
         public override void Write(Utf8JsonWriter writer, string value, JsonSerializerOptions options)
@@ -27,7 +26,7 @@ namespace CYVITIX.Directory.Contract.Converters
                 return;
             }
 
-            // direkt JSON yaz
+            // Writes the string unchanged as raw JSON.
             writer.WriteRawValue(value);
         }
     }
