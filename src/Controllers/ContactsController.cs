@@ -378,10 +378,9 @@ namespace CYVITIX.Directory.Contract.Controllers
         [ProducesResponseType(typeof(ServiceNotAvaliableResponse), (int)HttpStatusCode.InternalServerError)]
         public async Task<IActionResult> UploadContactsAsync([FromForm] UpdateContactsWebRequest webRequest, CancellationToken cancellationToken = default)
         {
-            string requestCSVBody = string.Empty;
-            using StreamReader reader = new StreamReader(webRequest.ContactCSV.OpenReadStream());
+            using (StreamReader reader = new StreamReader(webRequest.ContactCSV.OpenReadStream()))
             {
-                requestCSVBody = await reader.ReadToEndAsync().ConfigureAwait(false);
+                string requestCSVBody = await reader.ReadToEndAsync().ConfigureAwait(false);
 
                 IContactsService? client = await _contactServiceDiscovery.GetServiceAsync(cancellationToken).ConfigureAwait(false);
                 if (client == null)
